@@ -132,12 +132,12 @@ namespace Artech.TemplateEngine
 			// Reads the pattern instance and the model-wide settings; the settings are loaded into
 			// the shared global configs before any name or suffix lookup below uses them.
 			PuntoExe.Patterns.PXOAV.PXOAVInstance oavInstance = PuntoExe.Patterns.PXOAV.PXOAVInstance.Load(Instance);
-			PuntoExe.Patterns.PXOAV.PXOAVSettings settings = PuntoExe.Patterns.PXOAV.PXOAVSettings.Get(((Artech.Architecture.Common.Objects.KBObject)Instance).Model);
+			PuntoExe.Patterns.PXOAV.PXOAVSettings settings = PuntoExe.Patterns.PXOAV.PXOAVSettings.Get(Instance.Model);
 			// Both global configs are static state filled from these settings, so they must be
 			// loaded before the Suffix calls and before ObjectNames and GlobalOAV helpers run.
 			PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.FromXml(settings);
 			PuntoExe.Patterns.PXTools.Helper.GlobalConfigGeneral.FromXml(settings.ToXmlDocument());
-			XmlDocument instanceDocument = ((Artech.Packages.Patterns.Objects.PatternBasePart)Instance.PatternPart).ToXmlDocument();
+			XmlDocument instanceDocument = Instance.PatternPart.ToXmlDocument();
 			// The element's InternalPath is evaluated as an XPath over the serialized pattern
 			// part; if it matches nothing, elementNode is null and is passed on as such.
 			XmlNode elementNode = instanceDocument.SelectSingleNode(Element.InternalPath);
